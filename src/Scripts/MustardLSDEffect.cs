@@ -51,8 +51,8 @@ public class MustardLSDEffect : MonoBehaviour
             );
 
             // THE PULSE & FLIP UI DISTORTION
-            float pulse = 1.2f + Mathf.Sin(Time.time * 80f) * 1.0f;
-            float pulseY = 1.2f + Mathf.Cos(Time.time * 75f) * 1.0f;
+            float pulse = 1.2f + Mathf.Sin(Time.time * 80f);
+            float pulseY = 1.2f + Mathf.Cos(Time.time * 75f);
             transform.localScale = new Vector3(pulse, pulseY, 1f);
             
             // Random rotation for the grid to feel "unstable"
