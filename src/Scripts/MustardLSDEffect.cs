@@ -51,9 +51,9 @@ public class MustardLSDEffect : MonoBehaviour
             );
 
             // THE PULSE & FLIP UI DISTORTION
-            float pulse = 1.2f + Mathf.Sin(Time.time * 80f);
+            float pulseX = 1.2f + Mathf.Sin(Time.time * 80f);
             float pulseY = 1.2f + Mathf.Cos(Time.time * 75f);
-            transform.localScale = new Vector3(pulse, pulseY, 1f);
+            transform.localScale = new Vector3(pulseX, pulseY, 1f);
             
             // Random rotation for the grid to feel "unstable"
             transform.Rotate(0, 0, Random.Range(-90f, 90f));
